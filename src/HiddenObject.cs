@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HiddenObject : MonoBehaviour
+{
+	public AudioSource soundIdle;
+
+	public void StopIdleSoundCoroutine()
+	{
+		soundIdle.Stop();
+	}
+}

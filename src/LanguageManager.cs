@@ -1,0 +1,4 @@
+public class LanguageManager
+{
+	public static string selectedLanguage = "en";
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MenuManager : MonoBehaviour
+{
+	public void ShowMenu(GameObject menu)
+	{
+		menu.SetActive(true);
+	}
+}
