@@ -119,11 +119,8 @@ namespace UnityEngine
 
 	public class WaitForSeconds
 	{
-		public float seconds;
-
 		public WaitForSeconds(float seconds)
 		{
-			this.seconds = seconds;
 		}
 	}
 
