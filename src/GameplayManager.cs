@@ -39,7 +39,7 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					if (oldNumberOfStars > 0)
 					{
-						pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - (float)GlobalVariables.starValuesLevel1[oldNumberOfStars - 1];
+						pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - GlobalVariables.starValuesLevel1[oldNumberOfStars - 1];
 					}
 					else
 					{
@@ -48,11 +48,11 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				if (oldNumberOfStars > 0)
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]);
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel1[oldNumberOfStars] - GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]);
 				}
 				else
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel1[oldNumberOfStars];
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel1[oldNumberOfStars];
 				}
 				for (int k = 0; k < GlobalVariables.starValuesLevel1.Length; k++)
 				{
@@ -86,7 +86,7 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					if (oldNumberOfStars > 0)
 					{
-						pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - (float)GlobalVariables.starValuesLevel2[oldNumberOfStars - 1];
+						pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - GlobalVariables.starValuesLevel2[oldNumberOfStars - 1];
 					}
 					else
 					{
@@ -95,11 +95,11 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				if (oldNumberOfStars > 0)
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]);
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel2[oldNumberOfStars] - GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]);
 				}
 				else
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel2[oldNumberOfStars];
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel2[oldNumberOfStars];
 				}
 				for (int k = 0; k < GlobalVariables.starValuesLevel2.Length; k++)
 				{
@@ -133,7 +133,7 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					if (oldNumberOfStars > 0)
 					{
-						pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - (float)GlobalVariables.starValuesLevel3[oldNumberOfStars - 1];
+						pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - GlobalVariables.starValuesLevel3[oldNumberOfStars - 1];
 					}
 					else
 					{
@@ -142,11 +142,11 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				if (oldNumberOfStars > 0)
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]);
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel3[oldNumberOfStars] - GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]);
 				}
 				else
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel3[oldNumberOfStars];
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel3[oldNumberOfStars];
 				}
 				for (int k = 0; k < GlobalVariables.starValuesLevel3.Length; k++)
 				{
@@ -180,7 +180,7 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					if (oldNumberOfStars > 0)
 					{
-						pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - (float)GlobalVariables.starValuesLevel4[oldNumberOfStars - 1];
+						pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - GlobalVariables.starValuesLevel4[oldNumberOfStars - 1];
 					}
 					else
 					{
@@ -189,11 +189,11 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				if (oldNumberOfStars > 0)
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]);
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel4[oldNumberOfStars] - GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]);
 				}
 				else
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel4[oldNumberOfStars];
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel4[oldNumberOfStars];
 				}
 				for (int l = 0; l < GlobalVariables.starValuesLevel4.Length; l++)
 				{
@@ -227,7 +227,7 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					if (oldNumberOfStars > 0)
 					{
-						pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - (float)GlobalVariables.starValuesLevel5[oldNumberOfStars - 1];
+						pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] - GlobalVariables.starValuesLevel5[oldNumberOfStars - 1];
 					}
 					else
 					{
@@ -236,11 +236,11 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				if (oldNumberOfStars > 0)
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]);
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel5[oldNumberOfStars] - GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]);
 				}
 				else
 				{
-					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel5[oldNumberOfStars];
+					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel5[oldNumberOfStars];
 				}
 				for (int m = 0; m < GlobalVariables.starValuesLevel5.Length; m++)
 				{
@@ -333,10 +333,10 @@ public partial class GameplayManager : MonoBehaviour
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = ((float)GlobalVariables.starValuesLevel1[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel1[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel1[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel1[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel1[startLoopCounter + i] - (float)GlobalVariables.starValuesLevel1[startLoopCounter + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel1[startLoopCounter + i] - GlobalVariables.starValuesLevel1[startLoopCounter + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -346,10 +346,10 @@ public partial class GameplayManager : MonoBehaviour
 							}
 							else
 							{
-								step = ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel1[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel1[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel1[oldNumberOfStars];
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel1[oldNumberOfStars];
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -361,16 +361,16 @@ public partial class GameplayManager : MonoBehaviour
 						}
 						else if (newNumberOfStars < 5)
 						{
-							pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - (float)GlobalVariables.starValuesLevel1[newNumberOfStars - 1];
+							pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - GlobalVariables.starValuesLevel1[newNumberOfStars - 1];
 							float tempCounter2 = 0f;
-							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * (float)GlobalVariables.fillStarPrices[newNumberOfStars] / ((float)GlobalVariables.starValuesLevel1[newNumberOfStars] - (float)GlobalVariables.starValuesLevel1[newNumberOfStars - 1]));
+							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * GlobalVariables.fillStarPrices[newNumberOfStars] / (GlobalVariables.starValuesLevel1[newNumberOfStars] - GlobalVariables.starValuesLevel1[newNumberOfStars - 1]));
 							step = pointsAlreadyCollectedForNextStar / 60f * stepSpeed;
 							Color tempColor2 = LevelControler.Instance.levelFinishedStars[newNumberOfStars].color;
 							tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 							LevelControler.Instance.levelFinishedStars[newNumberOfStars].color = tempColor2;
 							while (tempCounter2 < pointsAlreadyCollectedForNextStar)
 							{
-								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel1[newNumberOfStars] - (float)GlobalVariables.starValuesLevel1[newNumberOfStars - 1]);
+								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel1[newNumberOfStars] - GlobalVariables.starValuesLevel1[newNumberOfStars - 1]);
 								tempCounter2 += step;
 								yield return new WaitForSeconds(Time.deltaTime);
 							}
@@ -383,28 +383,28 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				else
 				{
-					step = ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+					step = (GlobalVariables.starValuesLevel1[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
 					if (oldNumberOfStars > 0)
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]));
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / (GlobalVariables.starValuesLevel1[oldNumberOfStars] - GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]));
 					}
 					else
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / (float)GlobalVariables.starValuesLevel1[oldNumberOfStars]);
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / GlobalVariables.starValuesLevel1[oldNumberOfStars]);
 					}
 					float tempCounter2 = pointsAlreadyCollectedForNextStar;
 					Color tempColor2 = LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color;
 					tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color = tempColor2;
-					while (pointsAlreadyCollectedForNextStar + (float)score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
+					while (pointsAlreadyCollectedForNextStar + score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
 					{
 						if (oldNumberOfStars > 0)
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel1[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]);
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel1[oldNumberOfStars] - GlobalVariables.starValuesLevel1[oldNumberOfStars - 1]);
 						}
 						else
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (float)GlobalVariables.starValuesLevel1[oldNumberOfStars];
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / GlobalVariables.starValuesLevel1[oldNumberOfStars];
 						}
 						tempCounter2 += step;
 						yield return new WaitForSeconds(Time.deltaTime);
@@ -477,10 +477,10 @@ public partial class GameplayManager : MonoBehaviour
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = ((float)GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel2[startLoopCounter2 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - (float)GlobalVariables.starValuesLevel2[startLoopCounter2 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - GlobalVariables.starValuesLevel2[startLoopCounter2 + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -490,10 +490,10 @@ public partial class GameplayManager : MonoBehaviour
 							}
 							else
 							{
-								step = ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel2[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel2[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel2[oldNumberOfStars];
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel2[oldNumberOfStars];
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -505,16 +505,16 @@ public partial class GameplayManager : MonoBehaviour
 						}
 						else if (newNumberOfStars < 5)
 						{
-							pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - (float)GlobalVariables.starValuesLevel2[newNumberOfStars - 1];
+							pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - GlobalVariables.starValuesLevel2[newNumberOfStars - 1];
 							float tempCounter2 = 0f;
-							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * (float)GlobalVariables.fillStarPrices[newNumberOfStars] / ((float)GlobalVariables.starValuesLevel2[newNumberOfStars] - (float)GlobalVariables.starValuesLevel2[newNumberOfStars - 1]));
+							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * GlobalVariables.fillStarPrices[newNumberOfStars] / (GlobalVariables.starValuesLevel2[newNumberOfStars] - GlobalVariables.starValuesLevel2[newNumberOfStars - 1]));
 							step = pointsAlreadyCollectedForNextStar / 60f * stepSpeed;
 							Color tempColor2 = LevelControler.Instance.levelFinishedStars[newNumberOfStars].color;
 							tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 							LevelControler.Instance.levelFinishedStars[newNumberOfStars].color = tempColor2;
 							while (tempCounter2 < pointsAlreadyCollectedForNextStar)
 							{
-								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel2[newNumberOfStars] - (float)GlobalVariables.starValuesLevel2[newNumberOfStars - 1]);
+								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel2[newNumberOfStars] - GlobalVariables.starValuesLevel2[newNumberOfStars - 1]);
 								tempCounter2 += step;
 								yield return new WaitForSeconds(Time.deltaTime);
 							}
@@ -527,28 +527,28 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				else
 				{
-					step = ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+					step = (GlobalVariables.starValuesLevel2[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
 					if (oldNumberOfStars > 0)
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]));
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / (GlobalVariables.starValuesLevel2[oldNumberOfStars] - GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]));
 					}
 					else
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / (float)GlobalVariables.starValuesLevel2[oldNumberOfStars]);
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / GlobalVariables.starValuesLevel2[oldNumberOfStars]);
 					}
 					float tempCounter2 = pointsAlreadyCollectedForNextStar;
 					Color tempColor2 = LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color;
 					tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color = tempColor2;
-					while (pointsAlreadyCollectedForNextStar + (float)score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
+					while (pointsAlreadyCollectedForNextStar + score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
 					{
 						if (oldNumberOfStars > 0)
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel2[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]);
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel2[oldNumberOfStars] - GlobalVariables.starValuesLevel2[oldNumberOfStars - 1]);
 						}
 						else
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (float)GlobalVariables.starValuesLevel2[oldNumberOfStars];
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / GlobalVariables.starValuesLevel2[oldNumberOfStars];
 						}
 						tempCounter2 += step;
 						yield return new WaitForSeconds(Time.deltaTime);
@@ -618,10 +618,10 @@ public partial class GameplayManager : MonoBehaviour
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = ((float)GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel3[startLoopCounter3 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - (float)GlobalVariables.starValuesLevel3[startLoopCounter3 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - GlobalVariables.starValuesLevel3[startLoopCounter3 + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -631,10 +631,10 @@ public partial class GameplayManager : MonoBehaviour
 							}
 							else
 							{
-								step = ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel3[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel3[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel3[oldNumberOfStars];
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel3[oldNumberOfStars];
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -646,16 +646,16 @@ public partial class GameplayManager : MonoBehaviour
 						}
 						else if (newNumberOfStars < 5)
 						{
-							pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - (float)GlobalVariables.starValuesLevel3[newNumberOfStars - 1];
+							pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - GlobalVariables.starValuesLevel3[newNumberOfStars - 1];
 							float tempCounter2 = 0f;
-							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * (float)GlobalVariables.fillStarPrices[newNumberOfStars] / ((float)GlobalVariables.starValuesLevel3[newNumberOfStars] - (float)GlobalVariables.starValuesLevel3[newNumberOfStars - 1]));
+							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * GlobalVariables.fillStarPrices[newNumberOfStars] / (GlobalVariables.starValuesLevel3[newNumberOfStars] - GlobalVariables.starValuesLevel3[newNumberOfStars - 1]));
 							step = pointsAlreadyCollectedForNextStar / 60f * stepSpeed;
 							Color tempColor2 = LevelControler.Instance.levelFinishedStars[newNumberOfStars].color;
 							tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 							LevelControler.Instance.levelFinishedStars[newNumberOfStars].color = tempColor2;
 							while (tempCounter2 < pointsAlreadyCollectedForNextStar)
 							{
-								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel3[newNumberOfStars] - (float)GlobalVariables.starValuesLevel3[newNumberOfStars - 1]);
+								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel3[newNumberOfStars] - GlobalVariables.starValuesLevel3[newNumberOfStars - 1]);
 								tempCounter2 += step;
 								yield return new WaitForSeconds(Time.deltaTime);
 							}
@@ -668,28 +668,28 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				else
 				{
-					step = ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+					step = (GlobalVariables.starValuesLevel3[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
 					if (oldNumberOfStars > 0)
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]));
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / (GlobalVariables.starValuesLevel3[oldNumberOfStars] - GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]));
 					}
 					else
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / (float)GlobalVariables.starValuesLevel3[oldNumberOfStars]);
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / GlobalVariables.starValuesLevel3[oldNumberOfStars]);
 					}
 					float tempCounter2 = pointsAlreadyCollectedForNextStar;
 					Color tempColor2 = LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color;
 					tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color = tempColor2;
-					while (pointsAlreadyCollectedForNextStar + (float)score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
+					while (pointsAlreadyCollectedForNextStar + score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
 					{
 						if (oldNumberOfStars > 0)
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel3[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]);
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel3[oldNumberOfStars] - GlobalVariables.starValuesLevel3[oldNumberOfStars - 1]);
 						}
 						else
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (float)GlobalVariables.starValuesLevel3[oldNumberOfStars];
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / GlobalVariables.starValuesLevel3[oldNumberOfStars];
 						}
 						tempCounter2 += step;
 						yield return new WaitForSeconds(Time.deltaTime);
@@ -759,10 +759,10 @@ public partial class GameplayManager : MonoBehaviour
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = ((float)GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel4[startLoopCounter4 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - (float)GlobalVariables.starValuesLevel4[startLoopCounter4 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - GlobalVariables.starValuesLevel4[startLoopCounter4 + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -772,10 +772,10 @@ public partial class GameplayManager : MonoBehaviour
 							}
 							else
 							{
-								step = ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel4[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel4[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel4[oldNumberOfStars];
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel4[oldNumberOfStars];
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -787,16 +787,16 @@ public partial class GameplayManager : MonoBehaviour
 						}
 						else if (newNumberOfStars < 5)
 						{
-							pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - (float)GlobalVariables.starValuesLevel4[newNumberOfStars - 1];
+							pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - GlobalVariables.starValuesLevel4[newNumberOfStars - 1];
 							float tempCounter2 = 0f;
-							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * (float)GlobalVariables.fillStarPrices[newNumberOfStars] / ((float)GlobalVariables.starValuesLevel4[newNumberOfStars] - (float)GlobalVariables.starValuesLevel4[newNumberOfStars - 1]));
+							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * GlobalVariables.fillStarPrices[newNumberOfStars] / (GlobalVariables.starValuesLevel4[newNumberOfStars] - GlobalVariables.starValuesLevel4[newNumberOfStars - 1]));
 							step = pointsAlreadyCollectedForNextStar / 60f * stepSpeed;
 							Color tempColor2 = LevelControler.Instance.levelFinishedStars[newNumberOfStars].color;
 							tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 							LevelControler.Instance.levelFinishedStars[newNumberOfStars].color = tempColor2;
 							while (tempCounter2 < pointsAlreadyCollectedForNextStar)
 							{
-								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel4[newNumberOfStars] - (float)GlobalVariables.starValuesLevel4[newNumberOfStars - 1]);
+								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel4[newNumberOfStars] - GlobalVariables.starValuesLevel4[newNumberOfStars - 1]);
 								tempCounter2 += step;
 								yield return new WaitForSeconds(Time.deltaTime);
 							}
@@ -809,28 +809,28 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				else
 				{
-					step = ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+					step = (GlobalVariables.starValuesLevel4[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
 					if (oldNumberOfStars > 0)
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]));
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / (GlobalVariables.starValuesLevel4[oldNumberOfStars] - GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]));
 					}
 					else
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / (float)GlobalVariables.starValuesLevel4[oldNumberOfStars]);
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / GlobalVariables.starValuesLevel4[oldNumberOfStars]);
 					}
 					float tempCounter2 = pointsAlreadyCollectedForNextStar;
 					Color tempColor2 = LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color;
 					tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color = tempColor2;
-					while (pointsAlreadyCollectedForNextStar + (float)score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
+					while (pointsAlreadyCollectedForNextStar + score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
 					{
 						if (oldNumberOfStars > 0)
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel4[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]);
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel4[oldNumberOfStars] - GlobalVariables.starValuesLevel4[oldNumberOfStars - 1]);
 						}
 						else
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (float)GlobalVariables.starValuesLevel4[oldNumberOfStars];
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / GlobalVariables.starValuesLevel4[oldNumberOfStars];
 						}
 						tempCounter2 += step;
 						yield return new WaitForSeconds(Time.deltaTime);
@@ -900,10 +900,10 @@ public partial class GameplayManager : MonoBehaviour
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = ((float)GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel5[startLoopCounter5 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / ((float)GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - (float)GlobalVariables.starValuesLevel5[startLoopCounter5 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - GlobalVariables.starValuesLevel5[startLoopCounter5 + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -913,10 +913,10 @@ public partial class GameplayManager : MonoBehaviour
 							}
 							else
 							{
-								step = ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel5[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel5[oldNumberOfStars] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (float)GlobalVariables.starValuesLevel5[oldNumberOfStars];
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel5[oldNumberOfStars];
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -928,16 +928,16 @@ public partial class GameplayManager : MonoBehaviour
 						}
 						else if (newNumberOfStars < 5)
 						{
-							pointsAlreadyCollectedForNextStar = (float)GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - (float)GlobalVariables.starValuesLevel5[newNumberOfStars - 1];
+							pointsAlreadyCollectedForNextStar = GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score - GlobalVariables.starValuesLevel5[newNumberOfStars - 1];
 							float tempCounter2 = 0f;
-							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * (float)GlobalVariables.fillStarPrices[newNumberOfStars] / ((float)GlobalVariables.starValuesLevel5[newNumberOfStars] - (float)GlobalVariables.starValuesLevel5[newNumberOfStars - 1]));
+							starFillPrice = GlobalVariables.fillStarPrices[newNumberOfStars] - (int)(pointsAlreadyCollectedForNextStar * GlobalVariables.fillStarPrices[newNumberOfStars] / (GlobalVariables.starValuesLevel5[newNumberOfStars] - GlobalVariables.starValuesLevel5[newNumberOfStars - 1]));
 							step = pointsAlreadyCollectedForNextStar / 60f * stepSpeed;
 							Color tempColor2 = LevelControler.Instance.levelFinishedStars[newNumberOfStars].color;
 							tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 							LevelControler.Instance.levelFinishedStars[newNumberOfStars].color = tempColor2;
 							while (tempCounter2 < pointsAlreadyCollectedForNextStar)
 							{
-								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel5[newNumberOfStars] - (float)GlobalVariables.starValuesLevel5[newNumberOfStars - 1]);
+								LevelControler.Instance.levelFinishedStars[newNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel5[newNumberOfStars] - GlobalVariables.starValuesLevel5[newNumberOfStars - 1]);
 								tempCounter2 += step;
 								yield return new WaitForSeconds(Time.deltaTime);
 							}
@@ -950,28 +950,28 @@ public partial class GameplayManager : MonoBehaviour
 				}
 				else
 				{
-					step = ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+					step = (GlobalVariables.starValuesLevel5[oldNumberOfStars] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
 					if (oldNumberOfStars > 0)
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]));
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / (GlobalVariables.starValuesLevel5[oldNumberOfStars] - GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]));
 					}
 					else
 					{
-						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + (float)score) * (float)GlobalVariables.fillStarPrices[oldNumberOfStars] / (float)GlobalVariables.starValuesLevel5[oldNumberOfStars]);
+						starFillPrice = GlobalVariables.fillStarPrices[oldNumberOfStars] - (int)((pointsAlreadyCollectedForNextStar + score) * GlobalVariables.fillStarPrices[oldNumberOfStars] / GlobalVariables.starValuesLevel5[oldNumberOfStars]);
 					}
 					float tempCounter2 = pointsAlreadyCollectedForNextStar;
 					Color tempColor2 = LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color;
 					tempColor2 -= new Color(0.2f, 0.2f, 0.2f, 0f);
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].color = tempColor2;
-					while (pointsAlreadyCollectedForNextStar + (float)score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
+					while (pointsAlreadyCollectedForNextStar + score >= tempCounter2 || LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount >= 1f)
 					{
 						if (oldNumberOfStars > 0)
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / ((float)GlobalVariables.starValuesLevel5[oldNumberOfStars] - (float)GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]);
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (GlobalVariables.starValuesLevel5[oldNumberOfStars] - GlobalVariables.starValuesLevel5[oldNumberOfStars - 1]);
 						}
 						else
 						{
-							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / (float)GlobalVariables.starValuesLevel5[oldNumberOfStars];
+							LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = tempCounter2 / GlobalVariables.starValuesLevel5[oldNumberOfStars];
 						}
 						tempCounter2 += step;
 						yield return new WaitForSeconds(Time.deltaTime);
