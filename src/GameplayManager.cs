@@ -470,17 +470,17 @@ public partial class GameplayManager : MonoBehaviour
 			{
 				if (newNumberOfStars > oldNumberOfStars)
 				{
-					int startLoopCounter2 = oldNumberOfStars - 1;
+					int startLoopCounter = oldNumberOfStars - 1;
 					for (int i = 1; i <= newNumberOfStars - oldNumberOfStars + 1; i++)
 					{
 						if (i < newNumberOfStars - oldNumberOfStars + 1)
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel2[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel2[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel2[startLoopCounter2 + i] - GlobalVariables.starValuesLevel2[startLoopCounter2 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel2[startLoopCounter + i] - GlobalVariables.starValuesLevel2[startLoopCounter + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -611,17 +611,17 @@ public partial class GameplayManager : MonoBehaviour
 			{
 				if (newNumberOfStars > oldNumberOfStars)
 				{
-					int startLoopCounter3 = oldNumberOfStars - 1;
+					int startLoopCounter = oldNumberOfStars - 1;
 					for (int i = 1; i <= newNumberOfStars - oldNumberOfStars + 1; i++)
 					{
 						if (i < newNumberOfStars - oldNumberOfStars + 1)
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel3[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel3[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel3[startLoopCounter3 + i] - GlobalVariables.starValuesLevel3[startLoopCounter3 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel3[startLoopCounter + i] - GlobalVariables.starValuesLevel3[startLoopCounter + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -752,17 +752,17 @@ public partial class GameplayManager : MonoBehaviour
 			{
 				if (newNumberOfStars > oldNumberOfStars)
 				{
-					int startLoopCounter4 = oldNumberOfStars - 1;
+					int startLoopCounter = oldNumberOfStars - 1;
 					for (int i = 1; i <= newNumberOfStars - oldNumberOfStars + 1; i++)
 					{
 						if (i < newNumberOfStars - oldNumberOfStars + 1)
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel4[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel4[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel4[startLoopCounter4 + i] - GlobalVariables.starValuesLevel4[startLoopCounter4 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel4[startLoopCounter + i] - GlobalVariables.starValuesLevel4[startLoopCounter + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
@@ -893,17 +893,17 @@ public partial class GameplayManager : MonoBehaviour
 			{
 				if (newNumberOfStars > oldNumberOfStars)
 				{
-					int startLoopCounter5 = oldNumberOfStars - 1;
+					int startLoopCounter = oldNumberOfStars - 1;
 					for (int i = 1; i <= newNumberOfStars - oldNumberOfStars + 1; i++)
 					{
 						if (i < newNumberOfStars - oldNumberOfStars + 1)
 						{
 							if (oldNumberOfStars > 0)
 							{
-								step = (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
-								while (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] >= pointsAlreadyCollectedForNextStar)
+								step = (GlobalVariables.starValuesLevel5[startLoopCounter + i] - pointsAlreadyCollectedForNextStar) / 60f * stepSpeed;
+								while (GlobalVariables.starValuesLevel5[startLoopCounter + i] >= pointsAlreadyCollectedForNextStar)
 								{
-									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel5[startLoopCounter5 + i] - GlobalVariables.starValuesLevel5[startLoopCounter5 + i - 1]);
+									LevelControler.Instance.levelFinishedStars[oldNumberOfStars + i - 1].fillAmount = pointsAlreadyCollectedForNextStar / (GlobalVariables.starValuesLevel5[startLoopCounter + i] - GlobalVariables.starValuesLevel5[startLoopCounter + i - 1]);
 									pointsAlreadyCollectedForNextStar += step;
 									yield return new WaitForSeconds(Time.deltaTime);
 								}
