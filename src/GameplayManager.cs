@@ -195,9 +195,9 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel4[oldNumberOfStars];
 				}
-				for (int l = 0; l < GlobalVariables.starValuesLevel4.Length; l++)
+				for (int k = 0; k < GlobalVariables.starValuesLevel4.Length; k++)
 				{
-					if (GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score >= GlobalVariables.starValuesLevel4[l])
+					if (GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score >= GlobalVariables.starValuesLevel4[k])
 					{
 						newNumberOfStars++;
 					}
@@ -242,9 +242,9 @@ public partial class GameplayManager : MonoBehaviour
 				{
 					LevelControler.Instance.levelFinishedStars[oldNumberOfStars].fillAmount = pointsAlreadyCollectedForNextStar / GlobalVariables.starValuesLevel5[oldNumberOfStars];
 				}
-				for (int m = 0; m < GlobalVariables.starValuesLevel5.Length; m++)
+				for (int k = 0; k < GlobalVariables.starValuesLevel5.Length; k++)
 				{
-					if (GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score >= GlobalVariables.starValuesLevel5[m])
+					if (GlobalVariables.levelPoints[GlobalVariables.selectedWorld][GlobalVariables.selectedLevel] + score >= GlobalVariables.starValuesLevel5[k])
 					{
 						newNumberOfStars++;
 					}
